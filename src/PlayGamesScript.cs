@@ -1,0 +1,45 @@
+using UnityEngine;
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
+
+using UnityEngine.SocialPlatforms;
+
+public class PlayGamesScript : MonoBehaviour {
+
+	void Awake () {
+
+		PlayGamesClientConfiguration config = new PlayGamesClientConfiguration.Builder ()
+			.Build ();
+
+		// Activated in Awake so later Social calls are routed to Play Games.
+		PlayGamesPlatform.InitializeInstance (config);
+		PlayGamesPlatform.Activate ();
+		Debug.Log ("WAAAAAAAAAAAAAAAAAAAAYYYYYYY");
+
+	}
+
+	public static void AddScoreToLeaderboard(string LeaderboardId, long Score){
+
+		Social.ReportScore (Score, LeaderboardId, (bool Success) => {
+
+		});
+
+	}
+
+	public void ShowLeaderboard(){
+
+		Social.localUser.Authenticate((bool success) => {
+
+		});
+		Debug.Log ("DOOOOOOOOOOOONNNNNNE");
+		// This check runs right after Authenticate is started, without waiting for its callback.
+		if (Social.localUser.authenticated) {
+			
+			Social.ShowLeaderboardUI ();
+			Debug.Log ("Leadeeeeeeeeeerbord");
+
+		}
+
+	}
+		
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SwitchBegin : MonoBehaviour {
+	/// <summary>
+	/// Any trigger entry spawns the first track piece and obstacle.
+	/// </summary>
+	void OnTriggerEnter2D(Collider2D target)
+	{
+		RnadomScript.Instance.SpawnBox();
+		RnadomScriptObstacle.Instance.SpawnBox();
+		// Until it is destroyed 0.25 s later, each further trigger entry spawns another pair.
+		Destroy(gameObject, 0.25f);
+	}
+}
