@@ -169,9 +169,10 @@ public class StarScript : MonoBehaviour {
 
         if (PlayTime2 == TimeToApplovin)
         {
-            // PlayTime2 wraps back to zero every TimeToApplovin calls.
+            // PlayTime2 wraps back to zero every TimeToApplovin calls, and the AppLovin ad shows.
             PlayTime2 = PlayTime2 - TimeToApplovin;
             PlayerPrefs.SetInt("PlayTime2", PlayTime2);
+            AdAppLovin.Instance.AppLovinShow();
         }
         
 

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
@@ -23,6 +24,8 @@ public abstract class GameTest {
 		return g;
 	}
 
+	protected static Text Label () { return new GameObject ("Label").AddComponent<Text> (); }
+
 	// A contact, as the physics engine reports it to the object that is touched.
 	protected static void Touch (GameObject touched, GameObject other) {
 		touched.SendMessage ("OnTriggerEnter2D", other.GetComponent<Collider2D> ());
@@ -41,5 +44,49 @@ public abstract class GameTest {
 	}
 
 	protected static string Heard (AudioSource source) { return string.Join (" ", source.played.Select (c => c.name)); }
+
+	protected static void Effects () {
+		SpecialEffectsHelper effects = new GameObject ("SpecialEffectsHelper").AddComponent<SpecialEffectsHelper> ();
+		effects.FailEffect = Engine.Prefab (new GameObject ("FailEffect")).AddComponent<ParticleSystem> ();
+		effects.FailEffect2 = Engine.Prefab (new GameObject ("FailEffect2")).AddComponent<ParticleSystem> ();
+		effects.FailEffect2.startLifetime = 2f;
+	}
+
+	// A track piece whose first grandchild, 10 units up, anchors the next piece.
+	protected static GameObject Piece (string name) {
+		GameObject piece = new GameObject (name);
+		GameObject holder = new GameObject ("Holder");
+		GameObject anchor = new GameObject ("Anchor");
+		holder.transform.SetParent (piece.transform);
+		anchor.transform.SetParent (holder.transform);
+		anchor.transform.position = new Vector3 (0f, 10f);
+		return piece;
+	}
+
+	protected static (RnadomScript, RnadomScriptObstacle) Spawners () {
+		RnadomScript track = new GameObject ("Track").AddComponent<RnadomScript> ();
+		track.Prefab0 = new [] { Engine.Prefab (Piece ("TrackPiece")) };
+		track.CurrentPrefab = Piece ("FirstTrack");
+		RnadomScriptObstacle obstacles = new GameObject ("Obstacles").AddComponent<RnadomScriptObstacle> ();
+		obstacles.Prefab0 = new [] { Engine.Prefab (Piece ("ObstaclePiece")) };
+		obstacles.RandomLimit = 1;
+		obstacles.CurrentPrefab = Piece ("FirstObstacles");
+		return (track, obstacles);
+	}
+
+	protected static StarScript Stars () {
+		StarScript stars = Make ("Player", "Player").AddComponent<StarScript> ();
+		stars.StarScoreText = Label ();
+		stars.PlusOne = new GameObject ("PlusOne");
+		stars.PlusOne.AddComponent<Animator> ();
+		return stars;
+	}
+
+	protected static void Ads () {
+		GameObject ads = new GameObject ("Ads");
+		ads.AddComponent<AdmobAD> ();
+		ads.AddComponent<AdInterstitial> ();
+		ads.AddComponent<AdAppLovin> ();
+	}
 
 }
