@@ -210,7 +210,6 @@ namespace UnityEngine {
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
-		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y); }
 		public override string ToString () { return string.Format (CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z); }
 
 	}
@@ -282,7 +281,7 @@ namespace UnityEngine {
 
 	public class Camera : Behaviour {
 
-		public float orthographicSize = 5f;
+		const float orthographicSize = 5f;
 
 		public static Camera main { get { return GameObject.FindGameObjectWithTag ("MainCamera")?.GetComponent<Camera> (); } }
 
