@@ -30,15 +30,16 @@ public class PlayGamesScript : MonoBehaviour {
 
 		Social.localUser.Authenticate((bool success) => {
 
+			// Checked in the callback, once sign-in has finished.
+			if (Social.localUser.authenticated) {
+				
+				Social.ShowLeaderboardUI ();
+				Debug.Log ("Leadeeeeeeeeeerbord");
+
+			}
+
 		});
 		Debug.Log ("DOOOOOOOOOOOONNNNNNE");
-		// This check runs right after Authenticate is started, without waiting for its callback.
-		if (Social.localUser.authenticated) {
-			
-			Social.ShowLeaderboardUI ();
-			Debug.Log ("Leadeeeeeeeeeerbord");
-
-		}
 
 	}
 		

@@ -10,9 +10,12 @@ namespace UnityEngine {
 
 		internal static readonly List<(Object obj, float due)> destroys = new List<(Object, float)> ();
 		static readonly List<(MonoBehaviour owner, IEnumerator routine, float wake)> routines = new List<(MonoBehaviour, IEnumerator, float)> ();
+		// What a stand-in service answers in the next frame, as a real one answers later.
+		internal static System.Action later;
 
 		// One frame: Start once for each enabled script of an active object, then FixedUpdate and
-		// Update, then the coroutines and delayed destroys that are due, then the keys cleared.
+		// Update, then the coroutines and delayed destroys that are due and the services' answers, then
+		// the keys cleared.
 		public static void Step (float seconds) {
 			Time.frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
@@ -38,6 +41,9 @@ namespace UnityEngine {
 				destroys.Remove (d);
 				Object.DestroyImmediate (d.obj);
 			}
+			System.Action answers = later;
+			later = null;
+			answers?.Invoke ();
 			Input.pressed = null;
 		}
 

@@ -1,6 +1,6 @@
 // Stand-in for the Google Play Games plug-in: no network and no sign-in server. The platform keeps
-// the best score reported under each leaderboard id, signs the local player in at once, and its
-// leaderboard UI logs those scores.
+// the best score reported under each leaderboard id, signs the local player in on the next frame,
+// and its leaderboard UI logs those scores.
 using System;
 using System.Collections.Generic;
 using GooglePlayGames.BasicApi;
@@ -41,8 +41,10 @@ namespace GooglePlayGames {
 		public bool authenticated { get; private set; }
 
 		public void Authenticate (Action<bool> callback) {
-			authenticated = true;
-			callback (true);
+			Engine.later += () => {
+				authenticated = true;
+				callback (true);
+			};
 		}
 
 		public void ReportScore (long score, string board, Action<bool> callback) {

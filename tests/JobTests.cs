@@ -424,6 +424,7 @@ public class JobTests : GameTest {
 		PlayGamesScript games = new GameObject ("PlayGames").AddComponent<PlayGamesScript> ();
 		Assert.Same (PlayGamesPlatform.Instance, Social.Active);
 		games.ShowLeaderboard ();
+		Engine.Step (0.1f);
 		Assert.True (Social.localUser.authenticated);
 		Assert.Equal (1, PlayGamesPlatform.Instance.leaderboardShows);
 	}
