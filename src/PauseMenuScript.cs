@@ -68,6 +68,7 @@ public class PauseMenuScript : MonoBehaviour {
 	public void ChangeScene(string LoadLevel) {
 
 		Application.LoadLevel (LoadLevel);
+		AudioListener.pause = false;
 
 	}
 

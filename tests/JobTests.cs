@@ -310,6 +310,7 @@ public class JobTests : GameTest {
 		Assert.False (PlayerPrefs.HasKey ("CurVol"));
 		pause.ChangeScene ("FirstScene");
 		Assert.Equal ("FirstScene", Application.loadedLevelName);
+		Assert.False (AudioListener.pause);
 		pause.Restart ("StageScene");
 		Assert.Equal ("StageScene", Application.loadedLevelName);
 		Assert.False (AudioListener.pause);
