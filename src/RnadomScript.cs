@@ -17,7 +17,7 @@ public class RnadomScript : MonoBehaviour {
 	/// </summary>
 	public void SpawnBox()
 	{
-		int Randometer = Random.Range (0, 1);
+		int Randometer = Random.Range (0, Prefab0.Length);
 		CurrentPrefab=(GameObject)Instantiate(Prefab0[Randometer],CurrentPrefab.transform.GetChild(0).transform.GetChild(0).position,Quaternion.identity);
 
 	}
