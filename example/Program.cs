@@ -67,17 +67,17 @@ static class Program {
 		crash.Player = player;
 		crash.SpawnPoint = new GameObject ("SpawnPoint").transform;
 		crash.RetryPanel = retryPanel;
-		RestratScript restart = retryPanel.AddComponent<RestratScript> ();
+		RestartScript restart = retryPanel.AddComponent<RestartScript> ();
 
 		GameObject camera = new GameObject ("Main Camera") { tag = "MainCamera" };
 		camera.AddComponent<Camera> ();
 		CameraFollow follow = camera.AddComponent<CameraFollow> ();
 		follow.smoothTimeX = follow.smoothTimeY = 0.2f;
 
-		RnadomScript track = new GameObject ("TrackSpawner").AddComponent<RnadomScript> ();
+		RandomScript track = new GameObject ("TrackSpawner").AddComponent<RandomScript> ();
 		track.Prefab0 = new [] { Engine.Prefab (Piece ("Track")) };
 		track.CurrentPrefab = Piece ("FirstTrack");
-		RnadomScriptObstacle obstacles = new GameObject ("ObstacleSpawner").AddComponent<RnadomScriptObstacle> ();
+		RandomScriptObstacle obstacles = new GameObject ("ObstacleSpawner").AddComponent<RandomScriptObstacle> ();
 		obstacles.Prefab0 = new [] { Engine.Prefab (Piece ("Triangles")), Engine.Prefab (Piece ("Squares")) };
 		obstacles.RandomLimit = 2;
 		obstacles.CurrentPrefab = Piece ("FirstObstacles");

@@ -15,7 +15,7 @@ public class EndlessSwitch : MonoBehaviour {
 
 		for (int i = 0; i < Num; i++) {
 
-			RnadomScript.Instance.SpawnBox ();
+			RandomScript.Instance.SpawnBox ();
 
 		}
 

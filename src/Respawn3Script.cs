@@ -34,8 +34,8 @@ public class Respawn3Script : MonoBehaviour {
 			print ("Done");
 			for (int a = 0 ; a<Num; a++)
 			{
-				RnadomScript.Instance.SpawnBox();
-				RnadomScriptObstacle.Instance.SpawnBox();
+				RandomScript.Instance.SpawnBox();
+				RandomScriptObstacle.Instance.SpawnBox();
 			}
 			// Removing the switch stops it from firing again.
 			Destroy(Switcher);

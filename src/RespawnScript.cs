@@ -33,7 +33,7 @@ public class RespawnScript : MonoBehaviour {
 			print ("Done");
 			for (int a = 0 ; a<Num; a++)
 			{
-				RnadomScriptObstacle.Instance.SpawnBox();
+				RandomScriptObstacle.Instance.SpawnBox();
 			}
 			Destroy(Switcher);
 		}

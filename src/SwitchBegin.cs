@@ -6,8 +6,8 @@ public class SwitchBegin : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D target)
 	{
-		RnadomScript.Instance.SpawnBox();
-		RnadomScriptObstacle.Instance.SpawnBox();
+		RandomScript.Instance.SpawnBox();
+		RandomScriptObstacle.Instance.SpawnBox();
 		// Until it is destroyed 0.25 s later, each further trigger entry spawns another pair.
 		Destroy(gameObject, 0.25f);
 	}

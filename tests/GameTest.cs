@@ -63,11 +63,11 @@ public abstract class GameTest {
 		return piece;
 	}
 
-	protected static (RnadomScript, RnadomScriptObstacle) Spawners () {
-		RnadomScript track = new GameObject ("Track").AddComponent<RnadomScript> ();
+	protected static (RandomScript, RandomScriptObstacle) Spawners () {
+		RandomScript track = new GameObject ("Track").AddComponent<RandomScript> ();
 		track.Prefab0 = new [] { Engine.Prefab (Piece ("TrackPiece")) };
 		track.CurrentPrefab = Piece ("FirstTrack");
-		RnadomScriptObstacle obstacles = new GameObject ("Obstacles").AddComponent<RnadomScriptObstacle> ();
+		RandomScriptObstacle obstacles = new GameObject ("Obstacles").AddComponent<RandomScriptObstacle> ();
 		obstacles.Prefab0 = new [] { Engine.Prefab (Piece ("ObstaclePiece")) };
 		obstacles.RandomLimit = 1;
 		obstacles.CurrentPrefab = Piece ("FirstObstacles");

@@ -70,7 +70,7 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void SwitchesGrowTheTrackFromEachAnchor () {
-		(RnadomScript track, RnadomScriptObstacle obstacles) = Spawners ();
+		(RandomScript track, RandomScriptObstacle obstacles) = Spawners ();
 		GameObject begin = Make ("SwitchBegin");
 		begin.AddComponent<SwitchBegin> ();
 		GameObject endless = Make ("EndlessSwitch");
@@ -90,7 +90,7 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void ShapeSwitchesChangeThePlayerAndSpawn () {
-		(RnadomScript track, RnadomScriptObstacle obstacles) = Spawners ();
+		(RandomScript track, RandomScriptObstacle obstacles) = Spawners ();
 		GameObject player = Make ("Player", "Player");
 		Animator anim = player.AddComponent<Animator> ();
 		SpriteRenderer sprite = player.AddComponent<SpriteRenderer> ();
@@ -247,7 +247,7 @@ public class JobTests : GameTest {
 		Engine.Step (1f);
 		Assert.True (restart.activeSelf && AudioListener.pause);
 		Assert.Equal (0f, Time.timeScale);
-		player.AddComponent<RestratScript> ().RetryGame ();
+		player.AddComponent<RestartScript> ().RetryGame ();
 		Assert.False (AudioListener.pause);
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal ("StageScene", Application.loadedLevelName);
@@ -337,7 +337,7 @@ public class JobTests : GameTest {
 	[Fact]
 	public void MenusChangeScenesAndPanels () {
 		GameObject menu = new GameObject ("Menu");
-		LevelSctipt levels = menu.AddComponent<LevelSctipt> ();
+		LevelScript levels = menu.AddComponent<LevelScript> ();
 		levels.Level = "StageScene";
 		levels.Level2 = "FirstScene";
 		levels.NextLevel ();

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class LevelSctipt : MonoBehaviour {
+public class LevelScript : MonoBehaviour {
 
 	public string Level;
 	public string Level2;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
-public class RnadomScript : MonoBehaviour {
-	public static RnadomScript Instance;
+public class RandomScript : MonoBehaviour {
+	public static RandomScript Instance;
 	public GameObject[] Prefab0;
 	public GameObject CurrentPrefab;
 

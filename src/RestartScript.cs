@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class RestratScript : MonoBehaviour {
+public class RestartScript : MonoBehaviour {
 
 
 

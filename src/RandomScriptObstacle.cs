@@ -1,7 +1,7 @@
 using UnityEngine;
 
-public class RnadomScriptObstacle : MonoBehaviour {
-	public static RnadomScriptObstacle Instance;
+public class RandomScriptObstacle : MonoBehaviour {
+	public static RandomScriptObstacle Instance;
 	public GameObject[] Prefab0;
 	public GameObject CurrentPrefab;
     public int RandomLimit;
