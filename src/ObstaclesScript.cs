@@ -27,7 +27,7 @@ public class ObstaclesScript : MonoBehaviour {
 				// The player is moved back to the spawn point now; the retry panel appears one
 				// second later.
 				Player.transform.position = SpawnPoint.position;
-				StartCoroutine (WinScreen ());
+				StartCoroutine (ShowRetryPanel ());
 		
 			}
 
@@ -40,7 +40,7 @@ public class ObstaclesScript : MonoBehaviour {
 				SpecialEffectsHelper.Instance.Explosion (transform.position);
 				SoundEffectsHelper.Instance.MakeFailSound ();
 				Player.transform.position = SpawnPoint.position;
-				StartCoroutine (WinScreen ());
+				StartCoroutine (ShowRetryPanel ());
 
 			}
 
@@ -53,7 +53,7 @@ public class ObstaclesScript : MonoBehaviour {
 				SpecialEffectsHelper.Instance.Explosion (transform.position);
 				SoundEffectsHelper.Instance.MakeFailSound ();
 				Player.transform.position = SpawnPoint.position;
-				StartCoroutine (WinScreen ());
+				StartCoroutine (ShowRetryPanel ());
 
 			}
 
@@ -61,7 +61,7 @@ public class ObstaclesScript : MonoBehaviour {
 
 	}
 
-	IEnumerator WinScreen() {
+	IEnumerator ShowRetryPanel() {
 
 		yield return new WaitForSeconds (1f);
 		// The delay elapses before the freeze, since WaitForSeconds uses scaled time; RetryGame

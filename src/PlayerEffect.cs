@@ -30,15 +30,15 @@ public class PlayerEffect : MonoBehaviour
             // depend on falling speed.
             myBody.velocity = jumpVelocity * Vector2.up;
             m_Collider.enabled = !m_Collider.enabled;
-            // WinScreen turns the collider back on and shows Click again after 0.6 s.
-            StartCoroutine(WinScreen());
+            // EndBoost turns the collider back on and shows Click again after 0.6 s.
+            StartCoroutine(EndBoost());
             Destroy(col.gameObject);
             Click.SetActive(false);
         }
 
 		
 	}
-	IEnumerator WinScreen()
+	IEnumerator EndBoost()
 	{
         yield return new WaitForSeconds(0.6f);
         m_Collider.enabled = true;

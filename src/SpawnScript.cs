@@ -15,11 +15,11 @@ public class SpawnScript : MonoBehaviour {
 			// Explosion is spawned here before the player is moved to SpawnPoint.
 			SpecialEffectsHelper.Instance.Explosion( transform.position );
 			Player.transform.position = SpawnPoint.position;
-			StartCoroutine(WinScreen());
+			StartCoroutine(ShowRestartPanel());
 		}
 	}
 
-	IEnumerator WinScreen()
+	IEnumerator ShowRestartPanel()
 	{
 		// The delay lets the explosion play before time is frozen; RetryGame undoes the freeze and
 		// audio pause.
