@@ -19,9 +19,9 @@ public class AdInterstitial : MonoBehaviour {
 
 	void Start () {
 
-		string appResult = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
+		string adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
 
-		interstitial = new InterstitialAd (appResult);
+		interstitial = new InterstitialAd (adUnitId);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		interstitial.LoadAd (request);
 		Debug.Log ("Request");

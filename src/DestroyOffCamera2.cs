@@ -29,9 +29,9 @@ public class DestroyOffCamera2 : MonoBehaviour {
 		// screen.
 		if (OutScreen) {
 
-			Vector2 vec2 = Camera.main.WorldToScreenPoint (transform.position);
+			Vector2 screenPoint = Camera.main.WorldToScreenPoint (transform.position);
 
-			if (vec2.y < 0) {
+			if (screenPoint.y < 0) {
 
 				Destroy (gameObject);
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class EndlessSwitch : MonoBehaviour {
 
 	private Animator animator;
-	private int Num = 1;
+	private int SpawnCount = 1;
 
 	void Start () {
 
@@ -13,7 +13,7 @@ public class EndlessSwitch : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D target) {
 
-		for (int i = 0; i < Num; i++) {
+		for (int i = 0; i < SpawnCount; i++) {
 
 			RandomScript.Instance.SpawnBox ();
 

@@ -15,9 +15,9 @@ public class MusicScript : MonoBehaviour {
 
 	}
 
-	public void VolumeControl(float VolumeControl) {
+	public void VolumeControl(float volume) {
 
-		AudioListener.volume = VolumeControl;
+		AudioListener.volume = volume;
 		PlayerPrefs.SetFloat ("CurVol1", AudioListener.volume);
 		// Saved immediately so the chosen level survives a quit.
 		PlayerPrefs.Save ();

@@ -89,9 +89,9 @@ public class PauseMenuScript : MonoBehaviour {
 
 	}
 
-	public void VolumeControl(float VolumeControl) {
+	public void VolumeControl(float volume) {
 
-		GetComponent<AudioSource> ().volume = VolumeControl;
+		GetComponent<AudioSource> ().volume = volume;
 		// Saved under CurVol, separate from the listener volume key CurVol1.
 		PlayerPrefs.SetFloat ("CurVol", GetComponent<AudioSource> ().volume);
 

@@ -10,8 +10,8 @@ public class Respawn3Script : MonoBehaviour {
 	public int ShapeNumber;
 	public Color[] Colors;
 	int RandomColor;
-	SpriteRenderer S;
-	int Num=1;
+	SpriteRenderer PlayerSprite;
+	int SpawnCount=1;
 
 
 
@@ -19,7 +19,7 @@ public class Respawn3Script : MonoBehaviour {
 	void Start () {
 		Player = GameObject.Find ("Player");
 		anim = Player.GetComponent<Animator>();
-		S = Player.GetComponent<SpriteRenderer>();
+		PlayerSprite = Player.GetComponent<SpriteRenderer>();
 		// Colour is picked once at Start, so this switch always applies the same colour. Colors
 		// must not be empty.
 		RandomColor = Random.Range(0, Colors.Length);
@@ -30,9 +30,9 @@ public class Respawn3Script : MonoBehaviour {
 		if (col.tag == "Player")
 		{
 			anim.SetInteger ("Random", ShapeNumber);
-			S.color=Colors[RandomColor];
+			PlayerSprite.color=Colors[RandomColor];
 			print ("Done");
-			for (int a = 0 ; a<Num; a++)
+			for (int a = 0 ; a<SpawnCount; a++)
 			{
 				RandomScript.Instance.SpawnBox();
 				RandomScriptObstacle.Instance.SpawnBox();

@@ -10,8 +10,8 @@ public class RespawnScript : MonoBehaviour {
 	public int ShapeNumber;
 	public Color[] Colors;
 	int RandomColor;
-	SpriteRenderer S;
-	int Num=1;
+	SpriteRenderer PlayerSprite;
+	int SpawnCount=1;
 
 
 
@@ -19,7 +19,7 @@ public class RespawnScript : MonoBehaviour {
 	void Start () {
 		Player = GameObject.Find ("Player");
 		anim = Player.GetComponent<Animator>();
-		S = Player.GetComponent<SpriteRenderer>();
+		PlayerSprite = Player.GetComponent<SpriteRenderer>();
 		// Picked once per switch. An empty Colors array throws on trigger.
 		RandomColor = Random.Range(0, Colors.Length);
 	}
@@ -29,9 +29,9 @@ public class RespawnScript : MonoBehaviour {
 		if (col.tag == "Player")
 		{
 			anim.SetInteger ("Random", ShapeNumber);
-			S.color=Colors[RandomColor];
+			PlayerSprite.color=Colors[RandomColor];
 			print ("Done");
-			for (int a = 0 ; a<Num; a++)
+			for (int a = 0 ; a<SpawnCount; a++)
 			{
 				RandomScriptObstacle.Instance.SpawnBox();
 			}
